@@ -4,16 +4,17 @@ using System.Collections.Generic;
 using System;
 
 [Serializable]
-public struct SoundData2{
+public struct SoundData{
 	public	AudioClip	audio;
 	public	string		name;
 }
 
 
-public class sound_mgr : MonoBehaviour {
-	public	static	sound_mgr		Instance = null;
+public class game_sound : MonoBehaviour {
+	public	static	game_sound		Instance = null;
 	
 	AudioSource					m_audio;
+	AudioSource					m_music;
 	public	List<SoundData>		m_sndData		= new List<SoundData>();
 	public Dictionary<string,AudioClip>	m_dicData		= new Dictionary<string, AudioClip>();
 	
@@ -30,6 +31,9 @@ public class sound_mgr : MonoBehaviour {
 	void Start(){
 		m_audio = gameObject.AddComponent<AudioSource>();
 		m_audio.playOnAwake		= false;
+		m_music = gameObject.AddComponent<AudioSource>();
+		m_music.playOnAwake		= false;
+		m_music.loop			= true;
 
 		for(int i=0; i<m_sndData.Count; i++){
 			// Dictionary.Add throws ArgumentException if two entries share a name, so names must
@@ -46,5 +50,33 @@ public class sound_mgr : MonoBehaviour {
 		
 		// An unknown name throws KeyNotFoundException. PlayOneShot lets clips overlap.
 		m_audio.PlayOneShot(m_dicData[sndName], fVolume);
+	}
+	
+	public void StopSnd(string sndName){
+		if(m_audio.clip == m_dicData[sndName])
+			m_audio.Stop();
+	}
+	
+	public void PlayMusic(string sndName, float fVolume){
+		m_NameMusic	= sndName;
+		m_fVolume	= fVolume;
+		if(global.iMusic == 0)
+			return;
+		
+		m_music.clip	= m_dicData[sndName];
+		m_music.volume	= fVolume;
+		m_music.Play();
+	}
+	
+	public void StopMusic(){
+		m_music.Stop();
+	}
+	
+	public void PauseMusic(){
+		m_music.Pause();
+	}
+	
+	public void ResumeMusic(){
+		m_music.UnPause();
 	}
 }
