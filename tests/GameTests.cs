@@ -268,7 +268,10 @@ public class GameTests {
 		Do("click shop", "wait 2", "click btn_inApp");
 		Assert.Equal(0, global.iPurchased);
 		Assert.False(GameData.Instance.m_Item.item[7, 5].bPurchased);
-		Do("click restore");
+		// restore_btn hides the restore button when the shop first opens; its onClick is pressed as it is
+		Button restore = MainScript.Searchs(Find<shop>().transform, "restore").GetComponent<Button>();
+		Assert.False(restore.gameObject.activeSelf);
+		restore.onClick.Invoke();
 		Assert.Equal(0, global.iPurchased);
 		inapp.Instance.m_bPaid = true;
 		Do("click btn_inApp");
