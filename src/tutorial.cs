@@ -63,6 +63,8 @@ public class tutorial : MyAction {
 		
 	}
 	public void StartTutorial(){
+		m_bEnd = false;
+		m_bReady = false;
 		gameObject.SetActive(true);
 		m_tutorial.SetActive(true);
 		TutorialTouch();
