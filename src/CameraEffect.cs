@@ -31,7 +31,7 @@ public class CameraEffect : MonoBehaviour {
 		transform.localPosition = m_vOrigin;
 	}
 	
-	public void Puase(){
+	public void Pause(){
 		m_bPause = true;
 		StopAllCoroutines();
 		transform.localPosition = m_vOrigin;

@@ -17,7 +17,7 @@ public class myani : MyAction {
 	//--NowLoading-----------------------------------------------
 	int randomType;
 	public GameObject 		m_result;
-	private bool 			m_bPuse;
+	private bool 			m_bPause;
 	public GameObject 		m_popup;
 	//-player-position---------------------------------------------
 	public GameObject 			m_colLand;
@@ -85,7 +85,7 @@ public class myani : MyAction {
 		Application.targetFrameRate = 60;
 	}
 	void Start () {
-		m_bPuse = false;
+		m_bPause = false;
 		SetCostume();
 		m_capsule = GetComponent< CapsuleCollider >();
 		m_btn_restart.SetActive(false);
@@ -420,8 +420,8 @@ public class myani : MyAction {
 				Resume();
 			}
 			else{
-				m_bPuse = true;
-				CameraEffect.CameraFX.Puase();
+				m_bPause = true;
+				CameraEffect.CameraFX.Pause();
 				Time.timeScale = 0.0f;
 				game_sound.Instance.PauseMusic();
 			}
@@ -506,11 +506,11 @@ public class myani : MyAction {
 		// Waits use real time because this coroutine changes timeScale itself. Each step is
 		// skipped while paused so it does not overwrite the pause's timeScale of 0.
 		yield return new WaitForSecondsRealtime(0.1f);
-		if(m_bPuse == false)
+		if(m_bPause == false)
 			Time.timeScale = 0.5f;
 
 		yield return new WaitForSecondsRealtime(1f);
-		if(m_bPuse == false)
+		if(m_bPause == false)
 			Time.timeScale = 1.0f;
 	}
 	IEnumerator SetExplosion()
@@ -982,8 +982,8 @@ public class myani : MyAction {
 		else{
 			m_popup.SetActive(true);
 			m_popup.GetComponent<Popup>().ShowPause(true);
-			m_bPuse = true;
-			CameraEffect.CameraFX.Puase();
+			m_bPause = true;
+			CameraEffect.CameraFX.Pause();
 			Time.timeScale = 0.0f;
 			game_sound.Instance.PauseMusic();
 		}
@@ -991,7 +991,7 @@ public class myani : MyAction {
 	public void Resume()
 	{
 		PlaySnd("click");
-		m_bPuse = false;
+		m_bPause = false;
 		m_popup.GetComponent<Popup>().ShowPause(false);
 		m_popup.SetActive(false);
 		// Resets timeScale to 1 even during slow motion.
