@@ -21,7 +21,7 @@ public class game_sound : MonoBehaviour {
 	string						m_NameMusic;
 	float						m_fVolume;
 	
-	bool 						m_bReay = true;
+	bool 						m_bReady = true;
 	
 	void Awake() {
 		Instance = this;
