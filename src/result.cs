@@ -39,7 +39,7 @@ public class result : MonoBehaviour {
 		float	fPer = 0;
 		float	fLimitTime = 1f;
 		float	fTimeCur = 0.0f;
-		float	iValue = 0.0f;;
+		float	fValue = 0.0f;
 		
 		// Each frame moves fPer of the remaining bonus. fPer grows with elapsed time and reaches 1
 		// at fLimitTime. For example, with a bonus of 100 and a first frame of 0.016s, fPer is
@@ -48,9 +48,9 @@ public class result : MonoBehaviour {
 			fTimeCur		+= Time.deltaTime;
 			// The tiny floor keeps the division finite if fLimitTime is ever zero.
 			fPer		= Mathf.Max(0f, Mathf.Min(1f, fTimeCur / Mathf.Max(fLimitTime, 1.1920929e-07f)));
-			iValue = fBonusCoin * fPer;
-			fBonusCoin -= iValue;
-			fMyCoin += iValue;
+			fValue = fBonusCoin * fPer;
+			fBonusCoin -= fValue;
+			fMyCoin += fValue;
 			// The loop stops once less than one coin remains. A bonus of zero skips the loop
 			// entirely.
 			if(fBonusCoin >= 1){
