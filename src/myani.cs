@@ -92,18 +92,14 @@ public class myani : MyAction {
 		Time.timeScale = 1.0f;
 		FunMotion(UnityEngine.Random.Range(0,6));
 
-		RectTransform top = m_topMenu;
 		// The top menu starts 100 above its place. It slides down into view in 0.2 s and slides
 		// back up when play starts.
-		top.localPosition += Vector3.up * 100;
+		m_topMenu.localPosition += Vector3.up * 100;
 		// This runs before the mode check below. When an interstitial is requested it forces MENU
 		// mode, so a restart that lands on an ad returns to the menu instead of running.
 		FullScreenAd();
 		if(global.iMode == GAMEMODE.MENU){
-			Vector3 pos = m_top.localPosition;
-
-			RectTransform t = m_top;
-			t.localPosition += Vector3.up * 100;
+			m_top.localPosition += Vector3.up * 100;
 
 			FindObjectOfType< Title >().TitleAni(0);
 

@@ -149,8 +149,7 @@ public class shop : MyAction {
 			arrSelect[i].ReloadItem();
 		}
 		m_btnInapp.SetActive(false);
-		Transform	t = null;
-		t = MainScript.Searchs(transform, "btn_buy");
+		Transform	t = MainScript.Searchs(transform, "btn_buy");
 		if(t){
 			t.gameObject.SetActive(false);
 		}
