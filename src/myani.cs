@@ -252,7 +252,7 @@ public class myani : MyAction {
 		m_fFillEnergyTime = 0.2f + 0.2f *(fSpeed*0.01f);
 		// With fEnergy 40 the bar holds 1.4, so at the 0.8/s drain heading lasts 1.75 s instead of
 		// 1.25 s.
-		m_slider.maxValue = 1 + fEnergy*0.01f;
+		m_slider.maxValue = MAX_ENERGY + fEnergy*0.01f;
 		Debug.Log("m_slider.maxValue = " + m_slider.maxValue + " global.fExtEnergy=" + fEnergy);
 	}
 	public void CheckCostume(int iType)
