@@ -169,8 +169,8 @@ public class tutorial : MyAction {
 	}
 	
 	
-	public void compleCallback(float i, int iTag){
-		if(i == 1 && iTag == 1){
+	public void compleCallback(float fper, int iTag){
+		if(fper == 1 && iTag == 1){
 			m_tutoLand.SetActive(true);
 			m_hold_txt.SetActive(true);
 			m_bReady = true;
